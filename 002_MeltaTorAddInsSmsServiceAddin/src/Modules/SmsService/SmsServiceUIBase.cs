@@ -1,0 +1,19 @@
+using MeltaTor.Shared.Classes;
+using MeltaTor.Shared.Interfaces;
+using TELRARAConnectors;
+using TELRARAWebservices;
+using MeltaTor.Shared.StringTables;
+using MeltaTor.Shared.Global.Resources;
+using MeltaTor.Shared.Global;
+using MeltaTor.Shared;
+
+namespace MeltaTor.AddIns.SmsServiceAddin.Modules.SmsService
+{
+    /// <summary>
+    /// Base for pages that edit the service's stored settings through ISmsServiceStorage.
+    /// </summary>
+    public class SmsServiceUIBase : ModuleUIBase<IConfigurationComponent, ISmsServiceStorage>
+    {
+        public SmsServiceUIBase():base() { }
+    }
+}
