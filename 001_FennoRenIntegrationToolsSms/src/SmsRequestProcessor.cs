@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.ServiceProcess;
 using System.Net;
@@ -58,7 +59,7 @@ namespace FennoRen.IntegrationTools.Sms
                     wc.QueryString.Add("SOURCEADDR", from);
                 } 
                 wc.QueryString.Add("MESSAGE", "Test Message");
-                string result = wc.DownloadString(string.Format("{0}send.xml", "https://api.sms-gateway.example/bin/"));
+                string result = wc.DownloadString(string.Format("{0}send.xml", ConfigurationManager.AppSettings["SmsGatewayUrl"]));
             }
             catch (Exception ex)
             {

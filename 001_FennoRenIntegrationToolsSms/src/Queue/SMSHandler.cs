@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Messaging;
@@ -154,7 +155,7 @@ namespace FennoRen.IntegrationTools.Sms.Queue
                 wc.QueryString.Add("SOURCEADDR", FormatHelper.EscapeUriDataStringRfc3986(message.From));
             }
             wc.QueryString.Add("MESSAGE", FormatHelper.EscapeUriDataStringRfc3986(message.Message));
-            string result = wc.DownloadString(string.Format("{0}send.xml", "https://api.sms-gateway.example/bin/"));
+            string result = wc.DownloadString(string.Format("{0}send.xml", ConfigurationManager.AppSettings["SmsGatewayUrl"]));
             XmlDocument xmlResponse = new XmlDocument();
             xmlResponse.LoadXml(result);
             var status = xmlResponse.SelectSingleNode("//response/results/result/status").InnerText;

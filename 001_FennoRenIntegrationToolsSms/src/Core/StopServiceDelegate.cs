@@ -1,0 +1,4 @@
+namespace FennoRen.IntegrationTools.Sms.Core
+{
+    public delegate void StopServiceDelegate();
+}
