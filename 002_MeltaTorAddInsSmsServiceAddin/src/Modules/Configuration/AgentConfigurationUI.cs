@@ -8,6 +8,7 @@ namespace MeltaTor.AddIns.SmsServiceAddin.Modules.Configuration
         public AgentConfigurationUI()
         {
             InitializeComponent();
+            Load += delegate { RefreshUI(); };
         }
 
         /// <summary>
@@ -37,6 +38,7 @@ namespace MeltaTor.AddIns.SmsServiceAddin.Modules.Configuration
             {
                 _component.OnRequestRegisterAgent();
             }
+            RefreshUI();
         }
     }
 }

@@ -1,8 +1,5 @@
 using System.Windows.Forms;
 using MeltaTor.Shared.Classes;
-using MeltaTor.Shared.Global.Resources;
-using MeltaTor.Shared.Global.StringTables;
-using MeltaTor.Shared.Global;
 using MeltaTor.Shared.Interfaces;
 using MeltaTor.Shared;
 
@@ -11,7 +8,7 @@ namespace MeltaTor.AddIns.SmsServiceAddin.Modules.PreRequisites
     /// <summary>
     /// Module PreRequisites
     /// </summary>
-    public class PreRequisites : BasePreRequisitesModule<PreRequisitesUISMSAgent, MeltaTor.AddIns.SmsServiceAddin.Modules.PreRequisites.Storage>
+    public class PreRequisites : BasePreRequisitesModule<PreRequisitesUISMSAgent, MeltaTor.AddIns.SmsServiceAddin.Storage>
     {
         #region Constructors
         /// <summary>

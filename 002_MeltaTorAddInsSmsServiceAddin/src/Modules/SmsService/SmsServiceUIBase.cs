@@ -1,10 +1,5 @@
 using MeltaTor.Shared.Classes;
 using MeltaTor.Shared.Interfaces;
-using TELRARAConnectors;
-using TELRARAWebservices;
-using MeltaTor.Shared.StringTables;
-using MeltaTor.Shared.Global.Resources;
-using MeltaTor.Shared.Global;
 using MeltaTor.Shared;
 
 namespace MeltaTor.AddIns.SmsServiceAddin.Modules.SmsService

@@ -1,11 +1,5 @@
 using MeltaTor.Shared.Classes;
 using MeltaTor.Shared.Interfaces;
-using TELRARAConnectors;
-using MeltaTor.AddIns.SmsServiceAddin.Modules.ConnectionLibrary;
-using TELRARAWebservices;
-using MeltaTor.Shared.Global.Resources;
-using MeltaTor.Shared.StringTables;
-using MeltaTor.Connectors;
 
 namespace MeltaTor.AddIns.SmsServiceAddin.Modules.SmsServiceStructure
 {

@@ -1,9 +1,5 @@
 using MeltaTor.Shared.Classes;
 using MeltaTor.Shared.Interfaces;
-using TELRARAConnectors;
-using TELRARAWebservices;
-using MeltaTor.Shared.StringTables;
-using MeltaTor.Shared.Global.Resources;
 
 namespace MeltaTor.AddIns.SmsServiceAddin.Modules.SmsServiceStructure
 {
