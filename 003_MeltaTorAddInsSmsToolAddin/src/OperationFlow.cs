@@ -3,12 +3,10 @@ using System.Text;
 using MeltaTor.Shared.Classes;
 using MeltaTor.Shared.Helpers;
 using MeltaTor.Shared.Interfaces;
-using MeltaTor.Shared.Structures;
 using MeltaTor.AddIns.SmsToolAddin;
 using MeltaTor.Shared.Attributes;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using MeltaTor.Shared.Exeptions;
 
 namespace MeltaTor.AddIns.SmsToolAddin
 {

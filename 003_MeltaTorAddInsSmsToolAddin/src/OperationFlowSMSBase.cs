@@ -4,12 +4,10 @@ using System.Diagnostics;
 using MeltaTor.Shared.Classes;
 using MeltaTor.Shared.Helpers;
 using MeltaTor.Shared.Interfaces;
-using MeltaTor.Shared.Structures;
 using MeltaTor.AddIns.SmsToolAddin;
 using System.Linq;
 using MeltaTor.Shared.Attributes;
 using System.Windows.Forms;
-using MeltaTor.Shared.Exeptions;
 
 namespace MeltaTor.AddIns.SmsToolAddin
 {

@@ -14,7 +14,7 @@ using Xunit;
 namespace ConfiguratorTests
 {
     /// <summary>
-    /// The configurator stand-in's window with one add-in loaded, over fresh queue, service,
+    /// The configurator stand-in's window with the add-ins loaded, over fresh queue, service,
     /// DISM and install folders, the DISM stand-in as %windir%\sysnative\dism.exe.
     /// </summary>
     public class ConfiguratorTestEnvironment : IDisposable
@@ -23,7 +23,7 @@ namespace ConfiguratorTests
         public readonly ConfiguratorWindow Window;
         public readonly IConfigurationComponent Component;
 
-        public ConfiguratorTestEnvironment(string addIn)
+        public ConfiguratorTestEnvironment(string componentId, params string[] addIns)
         {
             var bin = AppDomain.CurrentDomain.BaseDirectory;
             Directory.CreateDirectory(Path.Combine(Folder, "windir", "sysnative"));
@@ -35,10 +35,10 @@ namespace ConfiguratorTests
             Environment.SetEnvironmentVariable("CONFIGURATOR_INSTALL_PATH", Path.Combine(Folder, "install"));
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Microsoft\MSMQ", false);
 
-            Window = new ConfiguratorWindow(ConfiguratorWindow.LoadAddIns(new[] { Path.Combine(bin, addIn) }));
-            Component = Window.Components.Single();
+            Window = new ConfiguratorWindow(ConfiguratorWindow.LoadAddIns(addIns.Select(a => Path.Combine(bin, a))));
+            Component = Window.Components.Single(c => c.Id == componentId);
             Window.Show();
-            Pump(() => Window.ProgressText.Text.StartsWith("Done: REQUEST_REFRESHING_DATA"));
+            Pump(() => Window.ProgressText.Text.StartsWith("Done: REQUEST_REFRESHING_DATA") && Component.Storage.Event == "REQUEST_REFRESHING_DATA");
         }
 
         public string[] EnabledFeatures()
@@ -73,11 +73,11 @@ namespace ConfiguratorTests
         }
 
         /// <summary>
-        /// Selects the tree node of a module and returns its page.
+        /// Selects the tree node of a module of the component and returns its page.
         /// </summary>
         public Control OpenPage(string moduleDisplayName)
         {
-            var node = Nodes(Window.Tree.Nodes).First(n => n.Text == moduleDisplayName && n.Tag != null);
+            var node = Nodes(Window.Tree.Nodes).First(n => n.Text == moduleDisplayName && n.Tag is IModule && ((IModule)n.Tag).Component == Component);
             Window.Tree.SelectedNode = node;
             Application.DoEvents();
             return Window.Page.Controls[0];

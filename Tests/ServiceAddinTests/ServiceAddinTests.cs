@@ -19,7 +19,7 @@ namespace ConfiguratorTests
         private readonly string _agentFolder;
 
         public ServiceAddinTests()
-            : base("MeltaTor.AddIns.SmsServiceAddin.dll")
+            : base("SMSAGENT", "MeltaTor.AddIns.SmsServiceAddin.dll")
         {
             _agentFolder = Path.Combine(Folder, "install", "CLRAgents", "SMS Integration Agent");
             Directory.CreateDirectory(_agentFolder);

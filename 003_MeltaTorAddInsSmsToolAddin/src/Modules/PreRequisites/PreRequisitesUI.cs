@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 
 using MeltaTor.AddIns.SmsServiceAddin.ConfirmationDialog;
-using MeltaTor.PN.Installer;
 using MeltaTor.Shared.Classes;
 using MeltaTor.Shared.Controls;
 using MeltaTor.Shared.Helpers;

@@ -1,14 +1,11 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using MeltaTor.AddIns.SmsToolAddin.Interfaces;
 using MeltaTor.AddIns.SmsToolAddin.Modules.SmsTool;
-using MeltaTor.PN.Installer;
 using MeltaTor.Shared;
 using MeltaTor.Shared.Classes;
 using MeltaTor.Shared.Helpers;
 using MeltaTor.Shared.Controls;
 using MeltaTor.Shared.Interfaces;
-using MeltaTor.Shared.Interfaces.Component;
 
 namespace MeltaTor.AddIns.SmsToolAddin.Modules.PreRequisites
 {

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using MeltaTor.Shared.Structures;
 using MeltaTor.Shared.Classes;
 using MeltaTor.Shared.Interfaces;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using MeltaTor.AddIns.SmsServiceAddin.Modules.Evaluation;
 using MeltaTor.Shared.Helpers;
-using MeltaTor.Shared.WinAPI;
 
 
 

@@ -1,0 +1,9 @@
+namespace MeltaTor.AddIns.SmsToolAddin.Modules.SmsToolStructure
+{
+    /// <summary>
+    /// Storage of the structure node; the page shows nothing from it.
+    /// </summary>
+    public interface ISmsToolStructureStorage
+    {
+    }
+}
