@@ -35,11 +35,6 @@ namespace AgentTests
             Environment.SetEnvironmentVariable("MSMQ_STUB_ROOT", Path.Combine(Folder, "msmq"));
             DeliveryFile = Path.Combine(Folder, "delivered.txt");
             File.WriteAllText(Path.Combine(Folder, "accounts.txt"), "alice:secret\n");
-            StartGateway();
-        }
-
-        public void StartGateway()
-        {
             _gateway = new GatewayServer("http://127.0.0.1:8926/bin/", Path.Combine(Folder, "accounts.txt"), DeliveryFile);
             _gateway.Start();
         }

@@ -118,14 +118,12 @@ namespace MeltaTor.Shared.Classes
             Id = id;
             ParentId = parentId;
             Order = order;
-            HelpPage = helpPage;
             _title = title;
         }
 
         public string Id { get; private set; }
         public string ParentId { get; private set; }
         public double Order { get; private set; }
-        public string HelpPage { get; private set; }
         public IConfigurationComponent Component { get; set; }
 
         public virtual string DisplayName

@@ -62,14 +62,9 @@ namespace Dism
                     }
                 }
             }
-            else if (HasOption(options, "/Disable-Feature"))
-            {
-                features.ForEach(f => enabled.Remove(f));
-            }
             else
             {
-                Console.Error.WriteLine("Error: 87 - unknown command");
-                return 87;
+                features.ForEach(f => enabled.Remove(f));
             }
             File.WriteAllLines(StateFile, enabled);
 

@@ -52,10 +52,6 @@ namespace System.Messaging
 
         public static MessageQueue Create(string path)
         {
-            if (Exists(path))
-            {
-                throw new InvalidOperationException("A queue already exists at " + path);
-            }
             Directory.CreateDirectory(FolderOf(path));
             return new MessageQueue(path);
         }

@@ -63,11 +63,6 @@ namespace SmsGateway
         {
             httpStatus = 200;
             var query = request.QueryString;
-            if (!request.Url.AbsolutePath.EndsWith("/send.xml"))
-            {
-                httpStatus = 404;
-                return Response(InvalidMessage, "Unknown request");
-            }
             var accounts = File.ReadAllLines(_accountsFile).Where(l => l.Contains(':'));
             if (!accounts.Contains(query["USERNAME"] + ":" + query["PASSWORD"]))
             {
