@@ -14,8 +14,7 @@ namespace ConfiguratorTests
     public class ToolAddinTests : ConfiguratorTestEnvironment
     {
         public ToolAddinTests()
-            : base("SMSTOOL", "../../../../../002_MeltaTorAddInsSmsServiceAddin/bin/Debug/net48/MeltaTor.AddIns.SmsServiceAddin.dll",
-                "MeltaTor.AddIns.SmsToolAddin.dll")
+            : base("SMSTOOL", "MeltaTor.AddIns.SmsServiceAddin.dll", "MeltaTor.AddIns.SmsToolAddin.dll")
         { }
 
         private Storage Storage
