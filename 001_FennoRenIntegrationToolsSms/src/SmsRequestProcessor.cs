@@ -52,8 +52,8 @@ namespace FennoRen.IntegrationTools.Sms
             try
             {
                 var encryptor = new BpaDataCrypt();
-                wc.QueryString.Add("USERNAME", encryptor.DecryptString3DES(username, ""));
-                wc.QueryString.Add("PASSWORD", encryptor.DecryptString3DES(password, ""));
+                wc.QueryString.Add("USERNAME", FormatHelper.EscapeUriDataStringRfc3986(encryptor.DecryptString3DES(username, "")));
+                wc.QueryString.Add("PASSWORD", FormatHelper.EscapeUriDataStringRfc3986(encryptor.DecryptString3DES(password, "")));
                 if (!string.IsNullOrEmpty(from))
                 {
                     wc.QueryString.Add("SOURCEADDR", from);

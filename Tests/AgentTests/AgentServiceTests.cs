@@ -1,4 +1,5 @@
 using System.IO;
+using System.Messaging;
 using System.Net;
 using Xunit;
 
@@ -14,6 +15,8 @@ namespace AgentTests
         {
             StartAgent();
             Assert.Equal(HttpStatusCode.OK, Post("TestService", "<TestServiceMessage xmlns=\"" + RequestNamespace + "\" />", "1").StatusCode);
+            Assert.Equal(MessageQueueAccessRights.WriteMessage, MessageQueue.GetPermissions(OutboxPath)["Everyone"]);
+            Assert.Equal(MessageQueueAccessRights.WriteMessage, MessageQueue.GetPermissions(FailedPath)["Everyone"]);
             Stop();
             WaitFor(() => !AgentRunning);
             Assert.Null(Post("TestService", "<TestServiceMessage xmlns=\"" + RequestNamespace + "\" />", "1"));
@@ -24,6 +27,7 @@ namespace AgentTests
         {
             StartAgent();
             Assert.Contains(">S_OK<", TestService("alice", "secret"));
+            Assert.Contains(">S_OK<", TestService("alice", "p&ss+1"));
             Assert.Contains("[ERROR_REASON]The remote server returned an error: (401) Unauthorized.[/ERROR_REASON]", TestService("alice", "wrong"));
         }
 

@@ -15,8 +15,8 @@ using Xunit;
 namespace AgentTests
 {
     /// <summary>
-    /// A fresh queue folder and a running gateway stand-in (127.0.0.1:8926, account alice:secret)
-    /// for each test.
+    /// A fresh queue folder and a running gateway stand-in (127.0.0.1:8926, account alice:secret,
+    /// and alice again with a password of reserved URL characters) for each test.
     /// </summary>
     public class AgentTestEnvironment : IDisposable
     {
@@ -34,7 +34,7 @@ namespace AgentTests
             Directory.CreateDirectory(Folder);
             Environment.SetEnvironmentVariable("MSMQ_STUB_ROOT", Path.Combine(Folder, "msmq"));
             DeliveryFile = Path.Combine(Folder, "delivered.txt");
-            File.WriteAllText(Path.Combine(Folder, "accounts.txt"), "alice:secret\n");
+            File.WriteAllText(Path.Combine(Folder, "accounts.txt"), "alice:secret\nalice:p&ss+1\n");
             _gateway = new GatewayServer("http://127.0.0.1:8926/bin/", Path.Combine(Folder, "accounts.txt"), DeliveryFile);
             _gateway.Start();
         }

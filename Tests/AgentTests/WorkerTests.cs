@@ -19,6 +19,9 @@ namespace AgentTests
             WaitFor(() => Delivered().Length > 0);
             Assert.Equal("+447700900123\tShop\tHello (world)! 50% off*", Delivered().Trim());
             WaitFor(() => OutboxCount() == 0);
+
+            SendMessage("447700900123", "with a password of reserved characters", "p&ss+1");
+            WaitFor(() => Delivered().Contains("with a password of reserved characters"));
         }
 
         [Fact]

@@ -61,7 +61,7 @@ namespace FennoRen.IntegrationTools.Sms.Queue
                 var everyone = new SecurityIdentifier(WellKnownSidType.WorldSid, null).Translate(typeof(NTAccount)).Value;
                 if (!string.IsNullOrEmpty(everyone))
                 {
-                    created.SetPermissions(everyone, MessageQueueAccessRights.FullControl);
+                    created.SetPermissions(everyone, MessageQueueAccessRights.WriteMessage);
                 }
                 return created;
             }

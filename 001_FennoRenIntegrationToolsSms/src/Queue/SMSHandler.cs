@@ -147,8 +147,8 @@ namespace FennoRen.IntegrationTools.Sms.Queue
         {
             WebClient wc = new WebClient();
             var encryptor = new BpaDataCrypt();
-            wc.QueryString.Add("USERNAME", encryptor.DecryptString3DES(message.Username, CredentialKey));
-            wc.QueryString.Add("PASSWORD", encryptor.DecryptString3DES(message.Password, CredentialKey));
+            wc.QueryString.Add("USERNAME", FormatHelper.EscapeUriDataStringRfc3986(encryptor.DecryptString3DES(message.Username, CredentialKey)));
+            wc.QueryString.Add("PASSWORD", FormatHelper.EscapeUriDataStringRfc3986(encryptor.DecryptString3DES(message.Password, CredentialKey)));
             wc.QueryString.Add("DESTADDR", FormatHelper.EscapeUriDataStringRfc3986(message.Number.Replace(" ", "")));
             if (!string.IsNullOrEmpty(message.From))
             {
@@ -295,7 +295,11 @@ namespace FennoRen.IntegrationTools.Sms.Queue
             {
                 try
                 {
-                    error = new SmsError(new StreamReader((ex as WebException).Response.GetResponseStream()).ReadToEnd());
+                    using (var response = (ex as WebException).Response)
+                    using (var reader = new StreamReader(response.GetResponseStream()))
+                    {
+                        error = new SmsError(reader.ReadToEnd());
+                    }
                     message = string.Format(message, error.ToString());
                 }
                 catch
