@@ -173,9 +173,8 @@ namespace MeltaTor.AddIns.SmsServiceAddin
                 process.Start();
                 process.WaitForExit();
 
-                // Only negative exit codes are errors here; positive ones such as 3010 fall
-                // through.
-                if (process.ExitCode < 0)
+                // Any exit code but 0 and 3010 is an error.
+                if (process.ExitCode != 0 && process.ExitCode != 3010)
                 {
                     throw new Exception(string.Format("Error {0:X} during installation", process.ExitCode));
                 }
@@ -359,7 +358,6 @@ namespace MeltaTor.AddIns.SmsServiceAddin
                     break;
                 }
                 default:
-                    base.FlowImpl(storage, progressObject);
                     break;
             }
         }
@@ -368,8 +366,8 @@ namespace MeltaTor.AddIns.SmsServiceAddin
         {
             using (Microsoft.Win32.RegistryKey componentKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\MSMQ\Parameters"))
             {
-                // Throws if the key or the CurrentBuild value is missing.
-                return componentKey.GetValue("CurrentBuild").ToString();
+                // Null if the key or the CurrentBuild value is missing.
+                return componentKey?.GetValue("CurrentBuild")?.ToString();
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -22,6 +23,7 @@ namespace ConfiguratorTests
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "configurator-tests-" + Guid.NewGuid().ToString("N"));
         public readonly ConfiguratorWindow Window;
         public readonly IConfigurationComponent Component;
+        public readonly List<string> Progress = new List<string>();
 
         public ConfiguratorTestEnvironment(string componentId, params string[] addIns)
         {
@@ -37,6 +39,7 @@ namespace ConfiguratorTests
 
             Window = new ConfiguratorWindow(ConfiguratorWindow.LoadAddIns(addIns.Select(a => Path.Combine(bin, a))));
             Component = Window.Components.Single(c => c.Id == componentId);
+            Window.ProgressText.TextChanged += (sender, e) => Progress.Add(Window.ProgressText.Text);
             Window.Show();
             Pump(() => Window.ProgressText.Text.StartsWith("Done: REQUEST_REFRESHING_DATA") && Component.Storage.Event == "REQUEST_REFRESHING_DATA");
         }
@@ -45,6 +48,20 @@ namespace ConfiguratorTests
         {
             var state = Path.Combine(Folder, "features.txt");
             return File.Exists(state) ? File.ReadAllLines(state).Select(f => f.ToUpperInvariant()).ToArray() : new string[0];
+        }
+
+        /// <summary>
+        /// Runs an action while DISM cannot write its feature states, so that it fails.
+        /// </summary>
+        public void WithFailingDism(Action action)
+        {
+            var state = Path.Combine(Folder, "features.txt");
+            var features = File.ReadAllLines(state);
+            File.Delete(state);
+            Directory.CreateDirectory(state);
+            action();
+            Directory.Delete(state);
+            File.WriteAllLines(state, features);
         }
 
         public void Dism(string arguments)

@@ -65,6 +65,11 @@ namespace ConfiguratorTests
             Assert.Equal("1.0.0.0", Find<Label>(summary, "lblIntegrationServiceVersion").Text);
             Assert.True(Storage.AnonymousUserAccessDisabled);
             Assert.True(Storage.IndicatorFileExists);
+
+            Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Microsoft\MSMQ");
+            ClickCommand("Refresh");
+            Assert.StartsWith("Done: REQUEST_REFRESHING_DATA", Window.ProgressText.Text);
+            Assert.Null(Storage.VersionMSMQ);
         }
 
         [Fact]
@@ -90,6 +95,7 @@ namespace ConfiguratorTests
             Assert.DoesNotContain("MSMQ-HTTP", EnabledFeatures());
             Assert.False(Storage.RequiresMSMQServiceInstallation);
             Assert.False(server.ActionVisible);
+            Assert.Single(Progress, p => p.StartsWith("Enabling MSMQ Service feature"));
             Assert.NotNull(MsmqVersion());
         }
 
@@ -98,8 +104,13 @@ namespace ConfiguratorTests
         {
             var http = Find<PreRequisite>(OpenPage("Prerequisites"), "preRequisiteMSMQHTTP");
             Form dialog = null;
+            Button install = null;
             var timer = new Timer { Interval = 100 };
-            timer.Tick += (sender, e) => dialog = dialog ?? Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "ConfirmDlg");
+            timer.Tick += (sender, e) =>
+            {
+                dialog = dialog ?? Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "ConfirmDlg");
+                install = install ?? (dialog == null ? null : Find<Button>(dialog, "installBtn"));
+            };
             timer.Start();
             AnswerDialog("ConfirmDlg", "cancelBtn");
             Find<Button>(http, "actionButton").PerformClick();
@@ -108,7 +119,7 @@ namespace ConfiguratorTests
             Assert.Empty(EnabledFeatures());
             Assert.True(Storage.RequiresMSMQHTTPInstallation);
             Assert.Equal("Send Text Message", dialog.Text);
-            Assert.NotNull(Find<Button>(dialog, "installBtn").BackgroundImage);
+            Assert.NotNull(install.BackgroundImage);
 
             AnswerDialog("ConfirmDlg", "installBtn");
             Find<Button>(http, "actionButton").PerformClick();
@@ -124,6 +135,10 @@ namespace ConfiguratorTests
         {
             Dism("/Online /Enable-Feature /All /FeatureName:MSMQ-HTTP");
             ClickCommand("Refresh");
+
+            WithFailingDism(Sms.OnRequestDisableMSMQHTTPFeature);
+            Assert.StartsWith("Failed: REQUEST_DISABLE_MSMQ_HTTP_FEATURE: Error 1 during installation", Window.ProgressText.Text);
+            Assert.False(Storage.RequiresMSMQHTTPInstallation);
 
             Sms.OnRequestDisableMSMQHTTPFeature();
             Assert.DoesNotContain("MSMQ-HTTP", EnabledFeatures());

@@ -60,14 +60,16 @@ namespace MeltaTor.AddIns.SmsServiceAddin.Modules.PreRequisites
         {
             if (((Storage)_component.Storage).RequiresMSMQHTTPInstallation)
             {
-                ConfirmDlg confirmDlg = new ConfirmDlg
+                using (ConfirmDlg confirmDlg = new ConfirmDlg
                 {
                     DialogCaption = _component.DisplayName
-                };
-                // Any result other than OK requests nothing.
-                if (confirmDlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                })
                 {
-                    _component.OnRequestEnableMSMQHTTPFeature();
+                    // Any result other than OK requests nothing.
+                    if (confirmDlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    {
+                        _component.OnRequestEnableMSMQHTTPFeature();
+                    }
                 }
             }
         }
