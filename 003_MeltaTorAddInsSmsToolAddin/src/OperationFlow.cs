@@ -41,16 +41,16 @@ namespace MeltaTor.AddIns.SmsToolAddin
                     storage.IsSMSConfiguredCorrectly = true;
                     break;
                 default:
-                    base.FlowImpl(storage, progressObject);
                     break;
             }
         }
         private string GetMSMQVersion()
         {
-            // The MSMQ build string is read from CurrentBuild under the Parameters key.
+            // The MSMQ build string is read from CurrentBuild under the Parameters key; null if
+            // either is missing.
             using (RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\MSMQ\Parameters"))
             {
-                return key.GetValue("CurrentBuild").ToString();
+                return key?.GetValue("CurrentBuild")?.ToString();
             }
         }
     }

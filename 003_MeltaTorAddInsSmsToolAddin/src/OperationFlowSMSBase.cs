@@ -160,9 +160,9 @@ namespace MeltaTor.AddIns.SmsToolAddin
                 proc.Start();
                 //Wait indefinitely for the process to exit, so as not to abort it accidentally
                 proc.WaitForExit();
-                // Negative exit codes throw with the code in hex. 3010 means success with a
+                // Exit codes but 0 and 3010 throw with the code in hex. 3010 means success with a
                 // restart pending, so it only informs the user.
-                if (proc.ExitCode < 0)
+                if (proc.ExitCode != 0 && proc.ExitCode != 3010)
                     throw new Exception(string.Format("Error {0:X} during installation", proc.ExitCode));
                 else if (proc.ExitCode == 3010)
                     MessageBox.Show(string.Format("Machine restart is required in order to complete the {0} process.", bEnable ? "installation" : "uninstallation"), ResourceSharedHelper.Configurator, MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -46,6 +46,11 @@ namespace ConfiguratorTests
             Assert.True(Find<Label>(summary, "lblMSMQTriggersInstalled").Visible);
             Assert.Equal("10.0.17763", Find<Label>(summary, "lblMSMQVersion").Text);
             Assert.False(Storage.IsSendMessageInstalled);
+
+            Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Microsoft\MSMQ");
+            ClickCommand("Refresh");
+            Assert.StartsWith("Done: REQUEST_REFRESHING_DATA", Window.ProgressText.Text);
+            Assert.Null(Storage.VersionMSMQ);
         }
 
         [Fact]
@@ -54,6 +59,7 @@ namespace ConfiguratorTests
             ClickAction("preRequisiteMSMQService");
             Assert.Contains("MSMQ-SERVER", EnabledFeatures());
             Assert.False(Storage.RequiresMSMQServiceInstallation);
+            Assert.Single(Progress, p => p.StartsWith("Enabling MSMQ Service feature"));
 
             ClickAction("preRequisiteMSMQTriggers");
             Assert.Contains("MSMQ-TRIGGERS", EnabledFeatures());
@@ -75,6 +81,10 @@ namespace ConfiguratorTests
         {
             Dism("/Online /Enable-Feature /All /FeatureName:MSMQ-HTTP /FeatureName:MSMQ-Triggers");
             ClickCommand("Refresh");
+
+            WithFailingDism(Sms.OnRequestDisableMSMQTriggersFeature);
+            Assert.StartsWith("Failed: REQUEST_DISABLE_MSMQ_TRIGGERS_FEATURE: Error 1 during installation", Window.ProgressText.Text);
+            Assert.False(Storage.RequiresMSMQTriggersInstallation);
 
             Sms.OnRequestDisableMSMQTriggersFeature();
             Sms.OnRequestDisableMSMQHTTPFeature();

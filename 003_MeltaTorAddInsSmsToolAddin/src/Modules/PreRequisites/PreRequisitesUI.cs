@@ -87,7 +87,7 @@ namespace MeltaTor.AddIns.SmsToolAddin.Modules.PreRequisites
             if (st.RequiresMSMQHTTPInstallation)
             {
                 // Uses the component's display name as the dialog's window title.
-                var dlg = new ConfirmDlg() { DialogCaption = _component.DisplayName};
+                using (var dlg = new ConfirmDlg() { DialogCaption = _component.DisplayName})
                 if (dlg.ShowDialog() == DialogResult.OK)
                     _component.OnRequestEnableMSMQHTTPFeature();
             }

@@ -35,11 +35,11 @@ namespace MeltaTor.AddIns.SmsServiceAddin.ConfirmationDialog
 
         #region Properties
         /// <summary>
-        /// Write-only. It only sets the window title.
+        /// Write-only. Sets the window title.
         /// </summary>
         public string DialogCaption { set { Text = value; } }
-        public string TitleText { set { DialogCaption = value; } }
-        public string DescriptionText { set { DialogCaption = value; } }
+        public string TitleText { set { titleLbl.Text = value; } }
+        public string DescriptionText { set { descriptionLbl.Text = value; } }
         #endregion
 
 
