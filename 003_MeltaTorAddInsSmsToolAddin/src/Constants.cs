@@ -29,6 +29,6 @@ namespace MeltaTor.AddIns.SmsToolAddin
         public const int IDS_ADDIN_SMS_AGENTUNREG = 8012;
         public const int IDS_ADDIN_SMS_MSMQINSTALL = 8013;
         public const int IDS_ADDIN_SMS_MSMQUNINSTALL= 8014;
-        public const int test8 = 8013;
+        public const int test8 = IDS_ADDIN_SMS_MSMQINSTALL;
     }
 }

@@ -21,12 +21,12 @@ namespace MeltaTor.AddIns.SmsServiceAddin.Modules.PreRequisites
             preRequisiteMSMQService.PreName = "Microsoft Message Queuing Server Feature Configuration Check";
             preRequisiteMSMQService.PreDesc = "The Microsoft Message Queuing (MSMQ) Server Feature is required to process messages to the JalviTo Message Gateway. Click 'Install' if not installed.";
             // Captions come from resource strings, with the given text as default.
-            preRequisiteMSMQService.ActionCaption = ResourceAddInHelper.GetStringDefault(8013u, "<Install>");
-            preRequisiteMSMQService.AlternativeActionCaption = ResourceAddInHelper.GetStringDefault(8014u, "<Uninstall>");
+            preRequisiteMSMQService.ActionCaption = ResourceAddInHelper.GetStringDefault(Constants.IDS_ADDIN_SMS_MSMQINSTALL, "<Install>");
+            preRequisiteMSMQService.AlternativeActionCaption = ResourceAddInHelper.GetStringDefault(Constants.IDS_ADDIN_SMS_MSMQUNINSTALL, "<Uninstall>");
 
             preRequisiteMSMQHTTP.PreName = "Microsoft Message Queuing HTTP Feature Configuration Check";
             preRequisiteMSMQHTTP.PreDesc = "The Microsoft Message Queuing (MSMQ) HTTP Feature is required to communicate to the JalviTo Message Gateway Agent. Click 'Install' if not installed.";
-            preRequisiteMSMQHTTP.ActionCaption = ResourceAddInHelper.GetStringDefault(8013u, "<Install>");
+            preRequisiteMSMQHTTP.ActionCaption = ResourceAddInHelper.GetStringDefault(Constants.IDS_ADDIN_SMS_MSMQINSTALL, "<Install>");
 
             preRequisiteMSMQService.UpdateView();
             preRequisiteMSMQHTTP.UpdateView();

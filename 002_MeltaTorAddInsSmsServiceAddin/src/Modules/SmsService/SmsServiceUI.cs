@@ -47,17 +47,17 @@ namespace MeltaTor.AddIns.SmsServiceAddin.Modules.SmsService
         {
             this.lblTitle.Text = "Message Gateway Agent";
             lblProductInstStatus.Text = ResourceAddInHelper.GetStringDefault(
-                8002u, "<Product Installation Status>");
+                Constants.IDS_ADDIN_SMS_PRODUCTS_INSTALLED, "<Product Installation Status>");
             lblMSMQStatus.Text = "Message Queuing Server";
             lblMSMQInstalled.Text = ResourceAddInHelper.GetStringDefault(
-                8004u, "<Installed>");
+                Constants.IDS_ADDIN_SMS_INSTALLED, "<Installed>");
             lblMSMQNotInstalled.Text = ResourceAddInHelper.GetStringDefault(
-                8005u, "<Not Installed>");
+                Constants.IDS_ADDIN_SMS_NOTINSTALLED, "<Not Installed>");
             lblMSMQHTTPStatus.Text = "Message Queuing HTTP Support";
             lblMSMQHTTPInstalled.Text = ResourceAddInHelper.GetStringDefault(
-                8004u, "<Installed>");
+                Constants.IDS_ADDIN_SMS_INSTALLED, "<Installed>");
             lblMSMQHTTPNotInstalled.Text = ResourceAddInHelper.GetStringDefault(
-                8005u, "<Not Installed>");
+                Constants.IDS_ADDIN_SMS_NOTINSTALLED, "<Not Installed>");
             lblIntegrationServiceStatus.Text = "Integration Agent Service";
             lblIntegrationServiceInstalled.Text = "Registered";
             lblIntegrationServiceNotInstalled.Text = "Not Registered";

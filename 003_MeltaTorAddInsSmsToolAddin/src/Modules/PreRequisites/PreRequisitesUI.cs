@@ -30,18 +30,18 @@ namespace MeltaTor.AddIns.SmsToolAddin.Modules.PreRequisites
         {
             preRequisiteMSMQService.PreName = "Microsoft Message Queuing Server Feature Configuration Check";
             preRequisiteMSMQService.PreDesc = "The Microsoft Message Queuing (MSMQ) Server feature is required by the Message Gateway provider and can be installed here using the 'Install' button.";
-            preRequisiteMSMQService.ActionCaption = ResourceAddInHelper.GetStringDefault(8013u, "<Install>");
-            preRequisiteMSMQService.AlternativeActionCaption = ResourceAddInHelper.GetStringDefault(8014u, "<Uninstall>");
+            preRequisiteMSMQService.ActionCaption = ResourceAddInHelper.GetStringDefault(Constants.IDS_ADDIN_SMS_MSMQINSTALL, "<Install>");
+            preRequisiteMSMQService.AlternativeActionCaption = ResourceAddInHelper.GetStringDefault(Constants.IDS_ADDIN_SMS_MSMQUNINSTALL, "<Uninstall>");
 
             preRequisiteMSMQHTTP.PreName = "Microsoft Message Queuing HTTP Feature Configuration Check";
             preRequisiteMSMQHTTP.PreDesc = "The Microsoft Message Queuing (MSMQ) HTTP feature is required by the Message Gateway provider and can be installed here using the 'Install' button.";
             // The HTTP row gets no Uninstall caption; the designer leaves it null.
-            preRequisiteMSMQHTTP.ActionCaption = ResourceAddInHelper.GetStringDefault(8013u, "<Install>");
+            preRequisiteMSMQHTTP.ActionCaption = ResourceAddInHelper.GetStringDefault(Constants.IDS_ADDIN_SMS_MSMQINSTALL, "<Install>");
 
             preRequisiteMSMQTriggers.PreName = "Microsoft Message Queuing Triggers Configuration Check";
             preRequisiteMSMQTriggers.PreDesc = "The Microsoft Message Queuing (MSMQ) Triggers feature is required by the Message Gateway provider and can be installed here using the 'Install' button.";
-            preRequisiteMSMQTriggers.ActionCaption = ResourceAddInHelper.GetStringDefault(8013u, "<Install>");
-            preRequisiteMSMQTriggers.AlternativeActionCaption = ResourceAddInHelper.GetStringDefault(8014u, "<Uninstall>");
+            preRequisiteMSMQTriggers.ActionCaption = ResourceAddInHelper.GetStringDefault(Constants.IDS_ADDIN_SMS_MSMQINSTALL, "<Install>");
+            preRequisiteMSMQTriggers.AlternativeActionCaption = ResourceAddInHelper.GetStringDefault(Constants.IDS_ADDIN_SMS_MSMQUNINSTALL, "<Uninstall>");
 
             // Runs after all texts are set so each row redraws with the new values.
             preRequisiteMSMQService.UpdateView();
