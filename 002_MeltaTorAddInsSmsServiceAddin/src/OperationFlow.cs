@@ -31,8 +31,6 @@ namespace MeltaTor.AddIns.SmsServiceAddin
             // the event.
             base.FlowImpl(storage, progressObject.ProgressObjectForSubflow());
 
-            LanguageHelper<OperationFlow> lh = new LanguageHelper<OperationFlow>();
-
             string lowLevelParameters = null;
 
             switch (storage.Event)
@@ -265,8 +263,6 @@ namespace MeltaTor.AddIns.SmsServiceAddin
         public override void FlowImpl(Storage storage, IProgressObject progressObject)
         {
             base.FlowImpl(storage, progressObject.ProgressObjectForSubflow());
-
-            LanguageHelper<OperationFlow> lh = new LanguageHelper<OperationFlow>();
 
             switch (storage.Event)
             {

@@ -22,8 +22,6 @@ namespace MeltaTor.AddIns.SmsToolAddin
         {
             base.FlowImpl(storage, progressObject.ProgressObjectForSubflow());
 
-            LanguageHelper<OperationFlow> languageHelper = new LanguageHelper<OperationFlow>();
-
             switch (storage.Event)
             {
                 case EventsDictionary.REQUEST_REFRESHING_DATA:

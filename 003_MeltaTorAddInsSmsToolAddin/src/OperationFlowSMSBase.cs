@@ -30,8 +30,6 @@ namespace MeltaTor.AddIns.SmsToolAddin
             // The base flow runs first, on a subflow progress object.
             base.FlowImpl(storage, progressObject.ProgressObjectForSubflow());
 
-            LanguageHelper<OperationFlow> languageHelper = new LanguageHelper<OperationFlow>();
-
             // Collects " /FeatureName:X" arguments for the HTTP and Triggers cases. It stays empty
             // in the other cases.
             string sFeature = String.Empty;

@@ -22,9 +22,6 @@ namespace MeltaTor.Shared.Helpers
         }
     }
 
-    public class LanguageHelper<T>
-    { }
-
     public static class ResourceSharedHelper
     {
         public const string Configurator = "Configurator";
