@@ -59,7 +59,7 @@ namespace FennoRen.IntegrationTools.Sms
                     wc.QueryString.Add("SOURCEADDR", from);
                 } 
                 wc.QueryString.Add("MESSAGE", "Test Message");
-                string result = wc.DownloadString(string.Format("{0}send.xml", ConfigurationManager.AppSettings["SmsGatewayUrl"]));
+                wc.DownloadString(string.Format("{0}send.xml", ConfigurationManager.AppSettings["SmsGatewayUrl"]));
             }
             catch (Exception ex)
             {

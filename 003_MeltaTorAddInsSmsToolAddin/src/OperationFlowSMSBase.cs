@@ -22,7 +22,7 @@ namespace MeltaTor.AddIns.SmsToolAddin
         /// </summary>
         public override uint FlowsCount(string functionName, string eventName)
         {
-            return (uint)1 + base.FlowsCount(functionName, eventName);
+            return 1 + base.FlowsCount(functionName, eventName);
         }
 
         public override void FlowImpl(Storage storage, IProgressObject progressObject)

@@ -127,12 +127,11 @@ namespace FennoRen.IntegrationTools.Sms.Queue
 
         public void SendMessageToFailedQueue(SmsFailedMessage rm, IQueue eventLogQueue)
         {
-            var requestMessage = (SmsRequestMessage)rm;
             var message = new Message();
             message.Recoverable = true;
             message.Formatter = new ActiveXMessageFormatter();
-            message.Body = requestMessage.ToXml();
-            message.Label = requestMessage.Number;
+            message.Body = rm.ToXml();
+            message.Label = rm.Number;
             if (eventLogQueue != null && !string.IsNullOrEmpty(eventLogQueue.QueuePath))
             {
                 message.ResponseQueue = new MessageQueue(eventLogQueue.QueuePath);
