@@ -49,9 +49,9 @@ namespace MeltaTor.AddIns.SmsServiceAddin
         /// The getter derives from RequiresMSMQServiceInstallation; values set here never change
         /// what it returns.
         /// </summary>
-        public bool IsMSMQServiceInstalled { get { return !RequiresMSMQServiceInstallation; } set { test = value;} }
-        bool test;
-        public bool IsMSMQHTTPInstalled { get { return !RequiresMSMQHTTPInstallation; } set { test = value; } }
+        public bool IsMSMQServiceInstalled { get { return !RequiresMSMQServiceInstallation; } set { discardedValue = value;} }
+        bool discardedValue;
+        public bool IsMSMQHTTPInstalled { get { return !RequiresMSMQHTTPInstallation; } set { discardedValue = value; } }
         public bool IsSMSAgentRegistered { get; set; }
 
         public bool RequiresAgentRegistration

@@ -17,7 +17,7 @@ namespace MeltaTor.AddIns.SmsToolAddin
 
         public bool IsSMSConfiguredCorrectly { get; set; }
 
-        bool test;
+        bool discardedValue;
 
         public bool RequiresMSMQServiceInstallation { get; set; }
 
@@ -37,9 +37,9 @@ namespace MeltaTor.AddIns.SmsToolAddin
         }
 
         //IPreRequisitesStorage
-        public bool IsMSMQServiceInstalled { get { return !RequiresMSMQServiceInstallation; } set { test = value; } }
-        public bool IsMSMQHTTPInstalled { get { return !RequiresMSMQHTTPInstallation; } set { test = value; } }
-        public bool IsMSMQTriggersInstalled { get { return !RequiresMSMQTriggersInstallation; } set { test = value; } }
+        public bool IsMSMQServiceInstalled { get { return !RequiresMSMQServiceInstallation; } set { discardedValue = value; } }
+        public bool IsMSMQHTTPInstalled { get { return !RequiresMSMQHTTPInstallation; } set { discardedValue = value; } }
+        public bool IsMSMQTriggersInstalled { get { return !RequiresMSMQTriggersInstallation; } set { discardedValue = value; } }
 
         /// <summary>
         /// Prerequisites are met only when all three MSMQ features are present.

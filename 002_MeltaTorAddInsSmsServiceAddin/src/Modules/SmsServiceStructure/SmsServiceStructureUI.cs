@@ -21,7 +21,7 @@ namespace MeltaTor.AddIns.SmsServiceAddin.Modules.SmsServiceStructure
         {
         }
    
-        private void SmsServiceUI_Load(object sender, EventArgs e)
+        private void SmsServiceStructureUI_Load(object sender, EventArgs e)
         {
             UpdateUI();
         }

@@ -324,7 +324,7 @@ namespace MeltaTor.AddIns.SmsToolAddin.Modules.SmsTool
 			this.Controls.Add(this.lblDetection);
 			this.Controls.Add(this.lblTitle);
 			this.Name = "SmsToolUI";
-			this.Load += new System.EventHandler(this.SmsServiceUI_Load);
+			this.Load += new System.EventHandler(this.SmsToolUI_Load);
 			((System.ComponentModel.ISupportInitialize)(this.bindingSource)).EndInit();
 			this.tlpControlHost.ResumeLayout(false);
 			this.tlpControlHost.PerformLayout();

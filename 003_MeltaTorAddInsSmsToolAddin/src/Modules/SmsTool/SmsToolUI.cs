@@ -36,7 +36,7 @@ namespace MeltaTor.AddIns.SmsToolAddin.Modules.SmsTool
 			this.lblMSMQTriggersNotInstalled.Text = ResourceAddInHelper.GetStringDefault(Constants.IDS_ADDIN_SMS_NOTINSTALLED, "<Not Installed>");
 		}
 
-		private void SmsServiceUI_Load(object sender, EventArgs e)
+		private void SmsToolUI_Load(object sender, EventArgs e)
 		{
 			this.UpdateUI();
 		}

@@ -19,7 +19,7 @@ namespace MeltaTor.AddIns.SmsToolAddin.Modules.SmsToolStructure
         {
         }
 
-        private void SmsServiceUI_Load(object sender, EventArgs e)
+        private void SmsToolStructureUI_Load(object sender, EventArgs e)
         {
             UpdateUI();
         }
