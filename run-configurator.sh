@@ -7,5 +7,5 @@ mkdir -p run
 export MONO_IOMAP=all windir="$PWD/windir" CONFIGURATOR_INSTALL_PATH="$PWD/install" MSMQ_STUB_ROOT="$PWD/run/msmq" \
     SERVICES_STUB_ROOT="$PWD/run/services" DISM_STUB_STATE="$PWD/run/features.txt" MONO_EVENTLOG_TYPE="local:$PWD/run/eventlog"
 exec mono stubs/ConfiguratorHost/bin/Debug/net48/ConfiguratorHost.exe \
-    002_MeltaTorAddInsSmsServiceAddin/bin/Debug/net48/MeltaTor.AddIns.SmsServiceAddin.dll \
-    003_MeltaTorAddInsSmsToolAddin/bin/Debug/net48/MeltaTor.AddIns.SmsToolAddin.dll "$@"
+    MeltaTor.AddIns.SmsServiceAddin/bin/Debug/net48/MeltaTor.AddIns.SmsServiceAddin.dll \
+    MeltaTor.AddIns.SmsToolAddin/bin/Debug/net48/MeltaTor.AddIns.SmsToolAddin.dll "$@"
